@@ -855,7 +855,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject I = Instantiate(R_I);
-                I.GetComponent<UnitControl>().Un = new I();
+                I.GetComponent<UnitControl>().Un = new Infantry();
                 I.name = "R_I";
                 I.tag = "Player";
                 I.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -865,7 +865,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject I = Instantiate(B_I);
-                I.GetComponent<UnitControl>().Un = new I();
+                I.GetComponent<UnitControl>().Un = new Infantry();
                 I.name = "B_I";
                 I.tag = "Player";
                 I.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -886,7 +886,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject MI = Instantiate(R_MI);
-                MI.GetComponent<UnitControl>().Un = new MI();
+                MI.GetComponent<UnitControl>().Un = new MechanizedInfantry();
                 MI.name = "R_MI";
                 MI.tag = "Player";
                 MI.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -896,7 +896,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject MI = Instantiate(B_MI);
-                MI.GetComponent<UnitControl>().Un = new MI();
+                MI.GetComponent<UnitControl>().Un = new MechanizedInfantry();
                 MI.name = "B_MI";
                 MI.tag = "Player";
                 MI.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -917,7 +917,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject P = Instantiate(R_P);
-                P.GetComponent<UnitControl>().Un = new P();
+                P.GetComponent<UnitControl>().Un = new ArmoredCar();
                 P.name = "R_P";
                 P.tag = "Player";
                 P.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -927,7 +927,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject P = Instantiate(B_P);
-                P.GetComponent<UnitControl>().Un = new P();
+                P.GetComponent<UnitControl>().Un = new ArmoredCar();
                 P.name = "B_P";
                 P.tag = "Player";
                 P.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -948,7 +948,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject A = Instantiate(R_A);
-                A.GetComponent<UnitControl>().Un = new A();
+                A.GetComponent<UnitControl>().Un = new Artillery();
                 A.name = "R_A";
                 A.tag = "Player";
                 A.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -958,7 +958,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject A = Instantiate(B_A);
-                A.GetComponent<UnitControl>().Un = new A();
+                A.GetComponent<UnitControl>().Un = new Artillery();
                 A.name = "B_A";
                 A.tag = "Player";
                 A.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -979,7 +979,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject LT = Instantiate(R_LT);
-                LT.GetComponent<UnitControl>().Un = new LT();
+                LT.GetComponent<UnitControl>().Un = new LightTank();
                 LT.name = "R_LT";
                 LT.tag = "Player";
                 LT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -989,7 +989,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject LT = Instantiate(B_LT);
-                LT.GetComponent<UnitControl>().Un = new LT();
+                LT.GetComponent<UnitControl>().Un = new LightTank();
                 LT.name = "B_LT";
                 LT.tag = "Player";
                 LT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -1010,7 +1010,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject MT = Instantiate(R_MT);
-                MT.GetComponent<UnitControl>().Un = new MT();
+                MT.GetComponent<UnitControl>().Un = new MediumTank();
                 MT.name = "R_MT";
                 MT.tag = "Player";
                 MT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -1020,7 +1020,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject MT = Instantiate(B_MT);
-                MT.GetComponent<UnitControl>().Un = new MT();
+                MT.GetComponent<UnitControl>().Un = new MediumTank();
                 MT.name = "B_MT";
                 MT.tag = "Player";
                 MT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -1041,7 +1041,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject HT = Instantiate(R_HT);
-                HT.GetComponent<UnitControl>().Un = new HT();
+                HT.GetComponent<UnitControl>().Un = new HeavyTank();
                 HT.name = "R_HT";
                 HT.tag = "Player";
                 HT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -1051,7 +1051,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject HT = Instantiate(B_HT);
-                HT.GetComponent<UnitControl>().Un = new HT();
+                HT.GetComponent<UnitControl>().Un = new HeavyTank();
                 HT.name = "B_HT";
                 HT.tag = "Player";
                 HT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -1072,7 +1072,7 @@ public class GameManage : MonoBehaviour
             if (whoseturn == 1)
             {
                 GameObject R = Instantiate(R_R);
-                R.GetComponent<UnitControl>().Un = new R();
+                R.GetComponent<UnitControl>().Un = new RocketCar();
                 R.name = "R_R";
                 R.tag = "Player";
                 R.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
@@ -1082,7 +1082,7 @@ public class GameManage : MonoBehaviour
             else
             {
                 GameObject R = Instantiate(B_R);
-                R.GetComponent<UnitControl>().Un = new R();
+                R.GetComponent<UnitControl>().Un = new RocketCar();
                 R.name = "B_R";
                 R.tag = "Player";
                 R.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
