@@ -216,6 +216,7 @@ public class GameManage : MonoBehaviour
                                     activedPlayer = hit.collider.gameObject;
                                 }
                                 orderTable.SetActive(true);
+                                stateChange(1);
                             }
                         }
                     }
@@ -230,6 +231,7 @@ public class GameManage : MonoBehaviour
                                     activedPlayer = hit.collider.gameObject;
                                 }
                                 orderTable.SetActive(true);
+                                stateChange(1);
                             }
                         }
                     }
