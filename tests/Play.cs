@@ -36,6 +36,26 @@ public abstract class Play : IDisposable
 
     protected string Printed { get { return screen.ToString(); } }
 
+    /// <summary>The road from red's base to blue's: five legs an infantry walks in a round each.</summary>
+    static readonly string[] road = { "3 13", "9 11", "13 11", "15 17", "19 17", "25 15" };
+
+    /// <summary>
+    /// Red trains an infantry and walks it along the road, ending the fifth round's leg on
+    /// `last`; blue does `blue` in its first turn and otherwise only ends its turns.
+    /// </summary>
+    protected void RedMarches(string last, params string[] blue)
+    {
+        Type("click 3 13", "press I");
+        for (int leg = 1; leg <= 5; leg++)
+        {
+            Type("click " + road[leg - 1], "press move", "click " + (leg == 5 ? last : road[leg]), "wait 2");
+            if (leg == 5) return;
+            Type("press end");
+            if (leg == 1) Type(blue);
+            Type("press end");
+        }
+    }
+
     protected static GameManage Game { get { return GameObject.Find("GameController").GetComponent<GameManage>(); } }
 
     protected static string TextOf(string name)
