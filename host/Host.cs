@@ -127,42 +127,50 @@ public static class Host
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return true;
-        switch (words[0])
+        try
         {
-            case "click":
-                if (Aim(words[1], words[2])) Click(0);
-                break;
-            case "rclick":
-                Click(1);
-                break;
-            case "hover":
-                if (Aim(words[1], words[2])) Wait(0.25f);
-                break;
-            case "press":
-                Press(words[1]);
-                break;
-            case "key":
-                KeyCode key = Enum.Parse<KeyCode>(words[1]);
-                Input.keysHeld.Add(key);
-                for (int i = int.Parse(words[2]); i > 0 && !Engine.quitRequested; i--) Engine.Frame(frame);
-                Input.keysHeld.Remove(key);
-                break;
-            case "scroll":
-                Input.scrollWheel = Number(words[1]);
-                Engine.Frame(frame);
-                Input.scrollWheel = 0;
-                break;
-            case "wait":
-                Wait(Number(words[1]));
-                break;
-            case "show":
-                Show();
-                break;
-            case "quit":
-                return false;
-            default:
-                Console.WriteLine("unknown command: " + line);
-                break;
+            switch (words[0])
+            {
+                case "click":
+                    if (Aim(words[1], words[2])) Click(0);
+                    break;
+                case "rclick":
+                    Click(1);
+                    break;
+                case "hover":
+                    if (Aim(words[1], words[2])) Wait(0.25f);
+                    break;
+                case "press":
+                    Press(words[1]);
+                    break;
+                case "key":
+                    KeyCode key = Enum.Parse<KeyCode>(words[1]);
+                    int frames = int.Parse(words[2]);
+                    Input.keysHeld.Add(key);
+                    for (; frames > 0 && !Engine.quitRequested; frames--) Engine.Frame(frame);
+                    Input.keysHeld.Remove(key);
+                    break;
+                case "scroll":
+                    Input.scrollWheel = Number(words[1]);
+                    Engine.Frame(frame);
+                    Input.scrollWheel = 0;
+                    break;
+                case "wait":
+                    Wait(Number(words[1]));
+                    break;
+                case "show":
+                    Show();
+                    break;
+                case "quit":
+                    return false;
+                default:
+                    Console.WriteLine("unknown command: " + line);
+                    break;
+            }
+        }
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+        {
+            Console.WriteLine("bad command: " + line);
         }
         if (Engine.quitRequested) Console.WriteLine("the game has quit");
         return !Engine.quitRequested;
