@@ -274,6 +274,7 @@ GM.changeCam(this.gameObject);
 
     public void tryAttack(Vector3 selectEnemy)
     {
+        GM.GetAttackTarget = null;
         if (!GM.isally(selectEnemy))
         {
             GM.GetAttackTarget = formulateTarget(GM.GetAttackListG, selectEnemy);

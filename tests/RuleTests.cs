@@ -79,6 +79,16 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void AnAttackOrderOnAnAllyFiresAtNothingAfterARefusedOrder()
+    {
+        RedMarches("23 15", "click 25 15", "press I");
+        Type("click 3 13", "press MI", "click 23 15", "press attack", "click 25 15", "wait 1");
+        Type("click 23 15", "press attack", "click 25 15", "wait 1");
+        Assert.DoesNotContain("fire", Type("click 3 13", "press attack", "click 23 15", "wait 1"));
+        Assert.Equal((29, 26, 50), (Stats(11, 7).Current_HP, Stats(12, 7).Current_HP, Stats(1, 6).Current_HP));
+    }
+
+    [Fact]
     public void TrainingIsRefusedForShortFundsAnOccupiedBaseOrAFullPopulation()
     {
         Type("click 3 13", "press MI");
