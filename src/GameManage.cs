@@ -643,6 +643,7 @@ public class GameManage : MonoBehaviour
             int z = locInfo[startpoint][1];
             int remainAP = locInfo[startpoint][2];
             int lastest = startpoint;
+            int next = startpoint + 1;
             int[] nextsearch = new int[4] { x, z, remainAP, lastest };
             if (nextsearch[2] > 0)
             {
@@ -655,7 +656,7 @@ public class GameManage : MonoBehaviour
                         nextsearch[2] = CalculateAPCost(map[nextsearch[1], nextsearch[0]], nextsearch[2], type);
                         if (nextsearch[2] >= 0)
                         {
-                            replaceTheList(locInfo, nextsearch);
+                            next = Mathf.Min(next, replaceTheList(locInfo, nextsearch));
                         }
                     }
                     else
@@ -681,7 +682,7 @@ public class GameManage : MonoBehaviour
                         nextsearch[2] = CalculateAPCost(map[nextsearch[1], nextsearch[0]], nextsearch[2], type);
                         if (nextsearch[2] >= 0)
                         {
-                            replaceTheList(locInfo, nextsearch);
+                            next = Mathf.Min(next, replaceTheList(locInfo, nextsearch));
                         }
                     }
                     else
@@ -707,7 +708,7 @@ public class GameManage : MonoBehaviour
                         nextsearch[2] = CalculateAPCost(map[nextsearch[1], nextsearch[0]], nextsearch[2], type);
                         if (nextsearch[2] >= 0)
                         {
-                            replaceTheList(locInfo, nextsearch);
+                            next = Mathf.Min(next, replaceTheList(locInfo, nextsearch));
                         }
                     }
                     else
@@ -733,7 +734,7 @@ public class GameManage : MonoBehaviour
                         nextsearch[2] = CalculateAPCost(map[nextsearch[1], nextsearch[0]], nextsearch[2], type);
                         if (nextsearch[2] >= 0)
                         {
-                            replaceTheList(locInfo, nextsearch);
+                            next = Mathf.Min(next, replaceTheList(locInfo, nextsearch));
                         }
                     }
                     else
@@ -747,7 +748,7 @@ public class GameManage : MonoBehaviour
                 }
 
             }
-            SearchWay(type, locInfo, map, startpoint + 1);
+            SearchWay(type, locInfo, map, next);
         }
         return locInfo;
     }
@@ -762,7 +763,7 @@ public class GameManage : MonoBehaviour
         }
         return false;
     }
-    public static void replaceTheList(List<int[]> list, int[] searchloc)
+    public static int replaceTheList(List<int[]> list, int[] searchloc)
     {
         for (int i = 0; i < list.Count; i++)
         {
@@ -770,8 +771,10 @@ public class GameManage : MonoBehaviour
             {
                 list[i][2] = searchloc[2];
                 list[i][3] = searchloc[3];
+                return i;
             }
         }
+        return list.Count;
     }
     public int CalculateAPCost(int Terrain, int RemainAP, GameObject movingUnit)
     {

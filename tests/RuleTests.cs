@@ -46,6 +46,16 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void MovementSearchCarriesACheaperRouteOnToTheCellsBeyond()
+    {
+        // (6, 5) is first reached through the wood at (5, 5) with 0 AP, later along the road through (6, 4) with 2.
+        GameObject car = Soldier(Game.R_P, new ArmoredCar(), 3, 6);
+        string[] reach = Game.movepre(car, Map01.map01).Select(e => e[1] + "," + e[0] + ":" + e[2]).ToArray();
+        Assert.Contains("6,6:1", reach);
+        Assert.Contains("7,6:0", reach);
+    }
+
+    [Fact]
     public void MoveIntoAnOccupiedCellIsRefused()
     {
         Type("click 3 13", "press I", "click 3 13", "press move", "click 7 13", "wait 1", "press end", "press end");
