@@ -43,11 +43,11 @@ public class CameraManage : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.W))
         {
-            Camera.main.transform.parent.Translate(new Vector3(-0.1f, 0, 0 * Time.deltaTime));
+            Camera.main.transform.parent.Translate(new Vector3(-10 * Time.deltaTime, 0, 0));
         }
         if (Input.GetKey(KeyCode.S))
         {
-            Camera.main.transform.parent.Translate(new Vector3(0.1f, 0, 0 * Time.deltaTime));
+            Camera.main.transform.parent.Translate(new Vector3(10 * Time.deltaTime, 0, 0));
         }
         if (Input.GetKey(KeyCode.A))
         {

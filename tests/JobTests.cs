@@ -136,9 +136,9 @@ public class JobTests : Play
     {
         Camera camera = Camera.main;
         Type("hover 13.5 13.5", "key W 10", "key D 20");
-        Assert.True(Vector3.Distance(new Vector3(19, 25, 18), camera.transform.parent.position) < 0.001f);
+        Assert.True(Vector3.Distance(new Vector3(18, 25, 18), camera.transform.parent.position) < 0.001f);
         Type("wait 0.25");
-        Assert.EndsWith("坐标：X：17  Y：12", TextOf("MapText"));
+        Assert.EndsWith("坐标：X：17  Y：11", TextOf("MapText"));
         Assert.Contains("(1, 1) is off screen", Type("key S 50", "click 1 1"));
 
         Type("scroll -1");
