@@ -73,7 +73,7 @@ public class TheUnitInfo
     public const int P_BATK = 30;
     public const int P_AATK = 20;
     public const int P_Sight = 3;
-    public static string[] P_All = { "装甲车", "300", "装甲", "8", "55", "30", "20", "3", "1" };
+    public static string[] P_All = { "装甲车", "装甲", "300", "8", "55", "30", "20", "3", "1" };
 
     /**************轻坦克信息******************/
     public const string LT_discription = "轻坦克";
@@ -85,7 +85,7 @@ public class TheUnitInfo
     public const int LT_BATK = 30;
     public const int LT_AATK = 30;
     public const int LT_Sight = 2;
-    public static string[] LT_All = { "轻坦克", "500", "装甲", "6", "60", "30", "30", "2", "1" };
+    public static string[] LT_All = { "轻坦克", "装甲", "500", "6", "60", "30", "30", "2", "1" };
 
     /**************火炮信息******************/
     public const string A_discription = "火炮";
@@ -97,7 +97,7 @@ public class TheUnitInfo
     public const int A_BATK = 40;
     public const int A_AATK = 40;
     public const int A_Sight = 2;
-    public static string[] A_All = { "火炮", "600", "装甲", "5", "50", "40", "40", "2", "2" };
+    public static string[] A_All = { "火炮", "装甲", "600", "5", "50", "40", "40", "2", "2" };
 
     /**************中坦克信息******************/
     public const string MT_discription = "中坦克";
@@ -109,7 +109,7 @@ public class TheUnitInfo
     public const int MT_BATK = 40;
     public const int MT_AATK = 40;
     public const int MT_Sight = 2;
-    public static string[] MT_All = { "中坦克", "800", "装甲", "6", "80", "40", "40", "2", "1" };
+    public static string[] MT_All = { "中坦克", "装甲", "800", "6", "80", "40", "40", "2", "1" };
 
     /**************重坦克信息******************/
     public const string HT_discription = "重坦克";
@@ -121,7 +121,7 @@ public class TheUnitInfo
     public const int HT_BATK = 40;
     public const int HT_AATK = 50;
     public const int HT_Sight = 2;
-    public static string[] HT_All = { "重坦克", "1000", "装甲", "5", "100", "40", "50", "2", "1" };
+    public static string[] HT_All = { "重坦克", "装甲", "1000", "5", "100", "40", "50", "2", "1" };
 
     /**************火箭车信息******************/
     public const string R_discription = "火箭车";
@@ -133,5 +133,5 @@ public class TheUnitInfo
     public const int R_BATK = 40;
     public const int R_AATK = 50;
     public const int R_Sight = 2;
-    public static string[] R_All = { "火箭车", "900", "装甲", "5", "50", "40", "50", "2", "2~3" };
+    public static string[] R_All = { "火箭车", "装甲", "900", "5", "50", "40", "50", "2", "2~3" };
 }
