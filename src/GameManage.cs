@@ -782,30 +782,30 @@ public class GameManage : MonoBehaviour
         {
             switch (Terrain)
             {
-                case 1:
-                    return RemainAP - 1;//roadB
-                case 2:
-                    return RemainAP - 1;//roadC
-                case 6:
-                    return RemainAP - 2;//grassland
-                case 7:
-                    return RemainAP - 2;//village
-                case 8:
-                    return RemainAP - 3;//wood
-                case 9:
-                    return RemainAP - 3;//foorhill
-                case 10:
-                    return RemainAP - 4;//hill
-                case 11:
-                    return RemainAP - 100;//lake
-                case 12:
-                    return RemainAP - 100;//sea
-                case 13:
-                    return RemainAP - 4;//mountain
-                case 14:
-                    return RemainAP - 1;//highway
-                case 15:
-                    return RemainAP - 3;//base
+                case TheMapTerrainInfo.RedHQ:
+                    return RemainAP - TheMapTerrainInfo.HQ_B_AP_Cost;
+                case TheMapTerrainInfo.BlueHQ:
+                    return RemainAP - TheMapTerrainInfo.HQ_B_AP_Cost;
+                case TheMapTerrainInfo.plain:
+                    return RemainAP - TheMapTerrainInfo.plain_B_AP_Cost;
+                case TheMapTerrainInfo.grass:
+                    return RemainAP - TheMapTerrainInfo.grass_B_AP_Cost;
+                case TheMapTerrainInfo.forest:
+                    return RemainAP - TheMapTerrainInfo.forest_B_AP_Cost;
+                case TheMapTerrainInfo.hill:
+                    return RemainAP - TheMapTerrainInfo.hill_B_AP_Cost;
+                case TheMapTerrainInfo.mountain:
+                    return RemainAP - TheMapTerrainInfo.mountain_B_AP_Cost;
+                case TheMapTerrainInfo.valleybroadwise:
+                    return RemainAP - TheMapTerrainInfo.valleybroadwise_B_AP_Cost;
+                case TheMapTerrainInfo.valleyendwise:
+                    return RemainAP - TheMapTerrainInfo.valleyendwise_B_AP_Cost;
+                case TheMapTerrainInfo.river:
+                    return RemainAP - TheMapTerrainInfo.river_B_AP_Cost;
+                case TheMapTerrainInfo.road:
+                    return RemainAP - TheMapTerrainInfo.road_B_AP_Cost;
+                case TheMapTerrainInfo.village:
+                    return RemainAP - TheMapTerrainInfo.village_B_AP_Cost;
             }
             return -1;
         }
@@ -813,30 +813,30 @@ public class GameManage : MonoBehaviour
         {
             switch (Terrain)
             {
-                case 1:
-                    return RemainAP - 1;//roadB
-                case 2:
-                    return RemainAP - 1;//roadC
-                case 6:
-                    return RemainAP - 2;//grassland
-                case 7:
-                    return RemainAP - 2;//village
-                case 8:
-                    return RemainAP - 5;//wood
-                case 9:
-                    return RemainAP - 4;//foorhill
-                case 10:
-                    return RemainAP - 100;//hill
-                case 11:
-                    return RemainAP - 100;//lake
-                case 12:
-                    return RemainAP - 100;//sea
-                case 13:
-                    return RemainAP - 100;//mountain
-                case 14:
-                    return RemainAP - 1;//highway
-                case 15:
-                    return RemainAP - 5;//base
+                case TheMapTerrainInfo.RedHQ:
+                    return RemainAP - TheMapTerrainInfo.HQ_A_AP_Cost;
+                case TheMapTerrainInfo.BlueHQ:
+                    return RemainAP - TheMapTerrainInfo.HQ_A_AP_Cost;
+                case TheMapTerrainInfo.plain:
+                    return RemainAP - TheMapTerrainInfo.plain_A_AP_Cost;
+                case TheMapTerrainInfo.grass:
+                    return RemainAP - TheMapTerrainInfo.grass_A_AP_Cost;
+                case TheMapTerrainInfo.forest:
+                    return RemainAP - TheMapTerrainInfo.forest_A_AP_Cost;
+                case TheMapTerrainInfo.hill:
+                    return RemainAP - TheMapTerrainInfo.hill_A_AP_Cost;
+                case TheMapTerrainInfo.mountain:
+                    return RemainAP - TheMapTerrainInfo.mountain_A_AP_Cost;
+                case TheMapTerrainInfo.valleybroadwise:
+                    return RemainAP - TheMapTerrainInfo.valleybroadwise_A_AP_Cost;
+                case TheMapTerrainInfo.valleyendwise:
+                    return RemainAP - TheMapTerrainInfo.valleyendwise_A_AP_Cost;
+                case TheMapTerrainInfo.river:
+                    return RemainAP - TheMapTerrainInfo.river_A_AP_Cost;
+                case TheMapTerrainInfo.road:
+                    return RemainAP - TheMapTerrainInfo.road_A_AP_Cost;
+                case TheMapTerrainInfo.village:
+                    return RemainAP - TheMapTerrainInfo.village_A_AP_Cost;
             }
             return -1;
         }
@@ -1237,30 +1237,30 @@ public class GameManage : MonoBehaviour
     {
         switch (Terrain)
         {
-            case 1:
-                return 0.7f;//roadB
-            case 2:
-                return 0.7f;//roadC
-            case 6:
-                return 1.0f;//grassland
-            case 7:
-                return 1.0f;//village
-            case 8:
-                return 0.8f;//wood
-            case 9:
-                return 0.9f;//foorhill
-            case 10:
-                return 0.8f;//hill
-            case 11:
-                return 1.0f;//lake
-            case 12:
-                return 1.0f;//sea
-            case 13:
-                return 1.2f;//mountain
-            case 14:
-                return 1.1f;//highway
-            case 15:
-                return 0.7f;//base
+            case TheMapTerrainInfo.RedHQ:
+                return TheMapTerrainInfo.HQ_EnvironmentDEF;
+            case TheMapTerrainInfo.BlueHQ:
+                return TheMapTerrainInfo.HQ_EnvironmentDEF;
+            case TheMapTerrainInfo.plain:
+                return TheMapTerrainInfo.plain_EnvironmentDEF;
+            case TheMapTerrainInfo.grass:
+                return TheMapTerrainInfo.grass_EnvironmentDEF;
+            case TheMapTerrainInfo.forest:
+                return TheMapTerrainInfo.forest_EnvironmentDEF;
+            case TheMapTerrainInfo.hill:
+                return TheMapTerrainInfo.hill_EnvironmentDEF;
+            case TheMapTerrainInfo.mountain:
+                return TheMapTerrainInfo.mountain_EnvironmentDEF;
+            case TheMapTerrainInfo.valleybroadwise:
+                return TheMapTerrainInfo.valleybroadwise_EnvironmentDEF;
+            case TheMapTerrainInfo.valleyendwise:
+                return TheMapTerrainInfo.valleyendwise_EnvironmentDEF;
+            case TheMapTerrainInfo.river:
+                return TheMapTerrainInfo.river_EnvironmentDEF;
+            case TheMapTerrainInfo.road:
+                return TheMapTerrainInfo.road_EnvironmentDEF;
+            case TheMapTerrainInfo.village:
+                return TheMapTerrainInfo.village_EnvironmentDEF;
             default:
                 return -1.0f;
         }
