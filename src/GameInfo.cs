@@ -71,40 +71,40 @@ public class GameInfo : MonoBehaviour
         string charMap = "";
         switch (mapType)
         {
-            case 1:
+            case TheMapTerrainInfo.RedHQ:
                 charMap = "基地：生物移动消耗1AP、装甲移动消耗1AP、+30%防护";
                 break;
-            case 2:
+            case TheMapTerrainInfo.BlueHQ:
                 charMap = "基地：生物移动消耗1AP、装甲移动消耗1AP、+30%防护";
                 break;
-            case 6:
+            case TheMapTerrainInfo.plain:
                 charMap = "平原：生物移动消耗2AP、装甲移动消耗2AP、不提供防护";
                 break;
-            case 7:
+            case TheMapTerrainInfo.grass:
                 charMap = "草地：生物移动消耗2AP、装甲移动消耗2AP、不提供防护";
                 break;
-            case 8:
+            case TheMapTerrainInfo.forest:
                 charMap = "森林： 生物移动消耗3AP、装甲移动消耗5AP、+20%防护";
                 break;
-            case 9:
+            case TheMapTerrainInfo.hill:
                 charMap = "土坡：生物移动消耗3AP、装甲移动消耗4AP、+10%防护";
                 break;
-            case 10:
+            case TheMapTerrainInfo.mountain:
                 charMap = "高山：生物移动消耗4AP、装甲不可移动、+20%防护";
                 break;
-            case 11:
+            case TheMapTerrainInfo.valleybroadwise:
                 charMap = "峡谷：生物不可移动、装甲不可移动";
                 break;
-            case 12:
+            case TheMapTerrainInfo.valleyendwise:
                 charMap = "峡谷：生物不可移动、装甲不可移动";
                 break;
-            case 13:
+            case TheMapTerrainInfo.river:
                 charMap = "河流：生物移动消耗4AP、装甲不可移动、+20%受到伤害";
                 break;
-            case 14:
+            case TheMapTerrainInfo.road:
                 charMap = "道路：生物移动消耗1AP、装甲移动消耗1AP、+10%受到伤害";
                 break;
-            case 15:
+            case TheMapTerrainInfo.village:
                 charMap = "村庄：生物移动消耗3AP、装甲移动消耗5AP、+30%防护";
                 break;
         }
