@@ -855,7 +855,7 @@ public class GameManage : MonoBehaviour
     {
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
-        if (!isOccupied() && isReadytoTrainUnit(100))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.I_Cost))
         {
             if (whoseturn == 1)
             {
@@ -864,7 +864,7 @@ public class GameManage : MonoBehaviour
                 I.name = "R_I";
                 I.tag = "Player";
                 I.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 100);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.I_Cost);
                 player.Add(I);
             }
             else
@@ -874,7 +874,7 @@ public class GameManage : MonoBehaviour
                 I.name = "B_I";
                 I.tag = "Player";
                 I.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 100);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.I_Cost);
                 enemy.Add(I);
             }
             drawResPanel();
@@ -886,7 +886,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(200))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.MI_Cost))
         {
             if (whoseturn == 1)
             {
@@ -895,7 +895,7 @@ public class GameManage : MonoBehaviour
                 MI.name = "R_MI";
                 MI.tag = "Player";
                 MI.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 200);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.MI_Cost);
                 player.Add(MI);
             }
             else
@@ -905,7 +905,7 @@ public class GameManage : MonoBehaviour
                 MI.name = "B_MI";
                 MI.tag = "Player";
                 MI.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 200);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.MI_Cost);
                 enemy.Add(MI);
             }
             drawResPanel();
@@ -917,7 +917,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(300))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.P_Cost))
         {
             if (whoseturn == 1)
             {
@@ -926,7 +926,7 @@ public class GameManage : MonoBehaviour
                 P.name = "R_P";
                 P.tag = "Player";
                 P.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 300);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.P_Cost);
                 player.Add(P);
             }
             else
@@ -936,7 +936,7 @@ public class GameManage : MonoBehaviour
                 P.name = "B_P";
                 P.tag = "Player";
                 P.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 300);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.P_Cost);
                 enemy.Add(P);
             }
             drawResPanel();
@@ -948,7 +948,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(600))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.A_Cost))
         {
             if (whoseturn == 1)
             {
@@ -957,7 +957,7 @@ public class GameManage : MonoBehaviour
                 A.name = "R_A";
                 A.tag = "Player";
                 A.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 600);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.A_Cost);
                 player.Add(A);
             }
             else
@@ -967,7 +967,7 @@ public class GameManage : MonoBehaviour
                 A.name = "B_A";
                 A.tag = "Player";
                 A.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 600);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.A_Cost);
                 enemy.Add(A);
             }
             drawResPanel();
@@ -979,7 +979,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(500))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.LT_Cost))
         {
             if (whoseturn == 1)
             {
@@ -988,7 +988,7 @@ public class GameManage : MonoBehaviour
                 LT.name = "R_LT";
                 LT.tag = "Player";
                 LT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 500);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.LT_Cost);
                 player.Add(LT);
             }
             else
@@ -998,7 +998,7 @@ public class GameManage : MonoBehaviour
                 LT.name = "B_LT";
                 LT.tag = "Player";
                 LT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 500);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.LT_Cost);
                 enemy.Add(LT);
             }
             drawResPanel();
@@ -1010,7 +1010,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(800))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.MT_Cost))
         {
             if (whoseturn == 1)
             {
@@ -1019,7 +1019,7 @@ public class GameManage : MonoBehaviour
                 MT.name = "R_MT";
                 MT.tag = "Player";
                 MT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 800);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.MT_Cost);
                 player.Add(MT);
             }
             else
@@ -1029,7 +1029,7 @@ public class GameManage : MonoBehaviour
                 MT.name = "B_MT";
                 MT.tag = "Player";
                 MT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 800);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.MT_Cost);
                 enemy.Add(MT);
             }
             drawResPanel();
@@ -1041,7 +1041,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(1000))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.HT_Cost))
         {
             if (whoseturn == 1)
             {
@@ -1050,7 +1050,7 @@ public class GameManage : MonoBehaviour
                 HT.name = "R_HT";
                 HT.tag = "Player";
                 HT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 1000);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.HT_Cost);
                 player.Add(HT);
             }
             else
@@ -1060,7 +1060,7 @@ public class GameManage : MonoBehaviour
                 HT.name = "B_HT";
                 HT.tag = "Player";
                 HT.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 1000);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.HT_Cost);
                 enemy.Add(HT);
             }
             drawResPanel();
@@ -1072,7 +1072,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
 
-        if (!isOccupied() && isReadytoTrainUnit(900))
+        if (!isOccupied() && isReadytoTrainUnit(TheUnitInfo.R_Cost))
         {
             if (whoseturn == 1)
             {
@@ -1081,7 +1081,7 @@ public class GameManage : MonoBehaviour
                 R.name = "R_R";
                 R.tag = "Player";
                 R.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - 900);
+                playerInfo[1] = "" + (int.Parse(playerInfo[1]) - TheUnitInfo.R_Cost);
                 player.Add(R);
             }
             else
@@ -1091,7 +1091,7 @@ public class GameManage : MonoBehaviour
                 R.name = "B_R";
                 R.tag = "Player";
                 R.transform.position = new Vector3(playerbaseloc[1] * 2 + 1, 0, playerbaseloc[0] * 2 + 1);
-                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - 900);
+                enemyInfo[1] = "" + (int.Parse(enemyInfo[1]) - TheUnitInfo.R_Cost);
                 enemy.Add(R);
             }
             drawResPanel();
