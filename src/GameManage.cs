@@ -639,12 +639,12 @@ public class GameManage : MonoBehaviour
     {
         if (startpoint < locInfo.Count)
         {
-            int x = locInfo[startpoint][0];
-            int z = locInfo[startpoint][1];
+            int z = locInfo[startpoint][0];
+            int x = locInfo[startpoint][1];
             int remainAP = locInfo[startpoint][2];
-            int lastest = startpoint;
+            int previous = startpoint;
             int next = startpoint + 1;
-            int[] nextsearch = new int[4] { x, z, remainAP, lastest };
+            int[] nextsearch = new int[4] { z, x, remainAP, previous };
             if (nextsearch[2] > 0)
             {
                 //upsearch
@@ -669,10 +669,10 @@ public class GameManage : MonoBehaviour
                     }
                 }
                 //reset
-                nextsearch[0] = x;
-                nextsearch[1] = z;
+                nextsearch[0] = z;
+                nextsearch[1] = x;
                 nextsearch[2] = remainAP;
-                nextsearch[3] = lastest;
+                nextsearch[3] = previous;
 
                 nextsearch[1] = nextsearch[1] + 1;
                 if (nextsearch[1] < map.GetLength(0))
@@ -695,10 +695,10 @@ public class GameManage : MonoBehaviour
                     }
                 }
                 //reset
-                nextsearch[0] = x;
-                nextsearch[1] = z;
+                nextsearch[0] = z;
+                nextsearch[1] = x;
                 nextsearch[2] = remainAP;
-                nextsearch[3] = lastest;
+                nextsearch[3] = previous;
                 //downsearch
                 nextsearch[0] = nextsearch[0] - 1;
                 if (nextsearch[0] >= 0)
@@ -721,10 +721,10 @@ public class GameManage : MonoBehaviour
                     }
                 }
                 //reset
-                nextsearch[0] = x;
-                nextsearch[1] = z;
+                nextsearch[0] = z;
+                nextsearch[1] = x;
                 nextsearch[2] = remainAP;
-                nextsearch[3] = lastest;
+                nextsearch[3] = previous;
 
                 nextsearch[1] = nextsearch[1] - 1;
                 if (nextsearch[1] >= 0)
