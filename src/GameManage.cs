@@ -497,13 +497,13 @@ public class GameManage : MonoBehaviour
             resText.text = enemyInfo[0] + "资金：" + enemyInfo[1] + "人口：" + enemy.Count + "/" + enemyInfo[2] + "回合数：" + enemyInfo[3];
         }
     }
-    public List<int[]> showPointermap(int[,] maps, GameObject selected)
+    public List<int[]> showMovePointermap(int[,] maps, GameObject selected)
     {
         List<int[]> pos = movepre(selected, maps);
         GetPathsListG = pos;
         return GetPathsListG;
     }
-    public List<int[]> showPointermap2(int[,] maps, GameObject selected)
+    public List<int[]> showAttackPointermap(int[,] maps, GameObject selected)
     {
         List<int[]> pos = attackpre(selected, maps);
         GetAttackListG = pos;
@@ -1103,7 +1103,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
         List<int[]> list = new List<int[]>();
-        list = showPointermap(maps, activedPlayer);
+        list = showMovePointermap(maps, activedPlayer);
         for (int i = 0; i < list.Count; i++)
         {
             GameObject pointer = Instantiate(MR);
@@ -1119,7 +1119,7 @@ public class GameManage : MonoBehaviour
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
         List<int[]> list = new List<int[]>();
-        list = showPointermap2(maps, activedPlayer);
+        list = showAttackPointermap(maps, activedPlayer);
         for (int i = 0; i < list.Count; i++)
         {
             Vector3 thisUnit = new Vector3(list[i][1] * 2 + 1, 0.1f, list[i][0] * 2 + 1);
