@@ -246,7 +246,6 @@ public class GameManage : MonoBehaviour
         timeHit += Time.deltaTime;
         if (Input.GetMouseButton(0) && timeHit > 0.2f)
         {
-            UnitControl thisControl = activedPlayer.GetComponent<UnitControl>();
             timeHit = 0;
             RaycastHit hit;
             if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
@@ -1102,8 +1101,7 @@ public class GameManage : MonoBehaviour
     {
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
-        List<int[]> list = new List<int[]>();
-        list = showMovePointermap(maps, activedPlayer);
+        List<int[]> list = showMovePointermap(maps, activedPlayer);
         for (int i = 0; i < list.Count; i++)
         {
             GameObject pointer = Instantiate(MR);
@@ -1118,8 +1116,7 @@ public class GameManage : MonoBehaviour
     {
         orderTable.SetActive(false);
         trainingTable.SetActive(false);
-        List<int[]> list = new List<int[]>();
-        list = showAttackPointermap(maps, activedPlayer);
+        List<int[]> list = showAttackPointermap(maps, activedPlayer);
         for (int i = 0; i < list.Count; i++)
         {
             Vector3 thisUnit = new Vector3(list[i][1] * 2 + 1, 0.1f, list[i][0] * 2 + 1);
@@ -1192,7 +1189,6 @@ public class GameManage : MonoBehaviour
     {
         GameObject attack = GetAttacker;
         GameObject defend = GetAttackTarget;
-        int[,] maps = this.maps;
         float defEj = getEnvironmentDEF(maps[(int)defend.transform.position.x / 2, (int)defend.transform.position.z / 2]);
         float atkEj = getEnvironmentDEF(maps[(int)attack.transform.position.x / 2, (int)attack.transform.position.z / 2]);
         int atkDmg;
