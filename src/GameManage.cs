@@ -94,18 +94,16 @@ public class GameManage : MonoBehaviour
     }
     void Start()
     {
-        List<string> list1 = new List<string>();
-        list1.Add("资源面板:");//0
-        list1.Add("0");//1
-        list1.Add("10");//2
-        list1.Add("0");//3
-        playerInfo = list1;
-        List<string> list2 = new List<string>();
-        list2.Add("资源面板:");//0
-        list2.Add("0");//1
-        list2.Add("10");//2
-        list2.Add("0");//3
-        enemyInfo = list2;
+        playerInfo = new List<string>();
+        playerInfo.Add("资源面板:");//0
+        playerInfo.Add("0");//1
+        playerInfo.Add("10");//2
+        playerInfo.Add("0");//3
+        enemyInfo = new List<string>();
+        enemyInfo.Add("资源面板:");//0
+        enemyInfo.Add("0");//1
+        enemyInfo.Add("10");//2
+        enemyInfo.Add("0");//3
 
         endturn();
     }
