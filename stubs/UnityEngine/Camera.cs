@@ -18,7 +18,7 @@ namespace UnityEngine
         /// <summary>The active camera tagged MainCamera.</summary>
         public static Camera main
         {
-            get { return GameObject.scene.Where(o => o.live && o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+            get { return GameObject.FindGameObjectsWithTag("MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
         }
 
         float TanHalfView { get { return (float)Math.Tan(fieldOfView * Math.PI / 360); } }
